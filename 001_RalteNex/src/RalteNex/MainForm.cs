@@ -886,7 +886,7 @@ namespace RalteNex
                 // viewer does not depend on the current directory.
                 string fullDataReportPath = System.IO.Path.GetFullPath(dataReportPath);
                 dataReportPath = fullDataReportPath;
-                reportView.DataReportFilePath = fullDataReportPath;
+                reportView.set_DataReportFilePath(fullDataReportPath);
                 this.importDataPath = System.IO.Path.GetFullPath(this.importDataPath).ToLower();
                 reportView.ShowDialog();
                 

@@ -119,10 +119,10 @@ namespace ExamsDataReport
 
                 // Versions are copied into the import object here, so the setters must be called
                 // before CreateDataReport.
-                dataFileImport.LoaderVersion = loaderVersion;
-                dataFileImport.XsdVersion = xsdVersion;
-                dataFileImport.DbVersion = dbVersion;
-                dataFileImport.CollectorVersion = collectorVersion;
+                dataFileImport.set_LoaderVersion(loaderVersion);
+                dataFileImport.set_XsdVersion(xsdVersion);
+                dataFileImport.set_DbVersion(dbVersion);
+                dataFileImport.set_CollectorVersion(collectorVersion);
 
                 // ImportData fills the importDb tables that every section writer below queries. A
                 // nonzero result is returned as is, and no report file is created.
@@ -141,7 +141,7 @@ namespace ExamsDataReport
                     {
                         outputWnd.AppendText("Creating data report..." + "\r\n");
                         Trace.WriteLine("Creating data report...");
-                        dataRpt.ApplicationVersion = applicationVersion;
+                        dataRpt.set_ApplicationVersion(applicationVersion);
                         // The file is opened only after a successful import and a nonempty
                         // selection. Every section below appends to it until CloseDataReportFile.
                         iRetVal = dataRpt.CreateDataReportFile(importDataPath, dataReportPath);

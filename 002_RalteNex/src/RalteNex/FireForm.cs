@@ -1472,7 +1472,7 @@ namespace RalteNex
 				fileName = System.IO.Path.GetFullPath(dataReportPath);
 				dataReportPath = fileName;
 
-				reportView.DataReportFilePath = fileName;
+				reportView.set_DataReportFilePath(fileName);
 				reportView.ShowDialog();
 			}
 			else

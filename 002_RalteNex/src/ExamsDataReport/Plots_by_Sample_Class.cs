@@ -1,0 +1,9 @@
+namespace ExamsDataReport
+{
+    /// <summary>
+    /// Type of DataReportManager.plotsPerSample.
+    /// </summary>
+    public class Plots_by_Sample_Class
+    {
+    }
+}
