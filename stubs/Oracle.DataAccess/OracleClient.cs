@@ -64,6 +64,11 @@ namespace Oracle.DataAccess.Client
 			pg.Open();
 		}
 
+		public void Close()
+		{
+			pg.Close();
+		}
+
 		public OracleTransaction BeginTransaction()
 		{
 			transaction = new OracleTransaction(pg.BeginTransaction());
