@@ -6,7 +6,8 @@
 -- the stored rows. Loaded by scripts/setup.sh into the database fsveg.
 CREATE SCHEMA fs_nris_fsveg;
 SET search_path = fs_nris_fsveg, public;
-CREATE SEQUENCE FSVEG_CN;
+-- FSVeg keys are digit strings of at least six digits.
+CREATE SEQUENCE FSVEG_CN START 1000000;
 
 -- A key (CN) the insert leaves empty is made by the database; RETURNING hands it back.
 CREATE FUNCTION NEW_CN() RETURNS trigger LANGUAGE plpgsql AS $$
@@ -424,11 +425,12 @@ $$ SELECT current_setting('fsveg.vpdunit_id', true) $$;
 CREATE FUNCTION VPD_UNIT() RETURNS trigger LANGUAGE plpgsql AS $$
 DECLARE
   unit text := nris_vpd_utils.get_vpdunit_id();
+  admin text := nullif(concat(NEW.region_admin, NEW.forest_admin), '');
 BEGIN
-  IF coalesce(unit, '') <> '' AND unit <> concat(NEW.region_admin, NEW.forest_admin) THEN
-    RAISE EXCEPTION 'ORA-20000: admin unit % may not be loaded in a session of unit %', concat(NEW.region_admin, NEW.forest_admin), unit;
+  IF admin <> coalesce(nullif(unit, ''), admin) THEN
+    RAISE EXCEPTION 'ORA-20000: admin unit % may not be loaded in a session of unit %', admin, unit;
   END IF;
-  NEW.vpdunit_id := concat(NEW.region_admin, NEW.forest_admin);
+  NEW.vpdunit_id := coalesce(admin, NEW.vpdunit_id);
   RETURN NEW;
 END $$;
 CREATE TRIGGER JALVELIN_SETTING_MEASUREMENTS_VPD BEFORE INSERT ON JALVELIN_SETTING_MEASUREMENTS FOR EACH ROW EXECUTE FUNCTION VPD_UNIT();

@@ -1832,8 +1832,8 @@ namespace RalteNex
 
     /// <summary>
     /// Loads one fire information record. When the ID already exists and has no detail rows, the
-    /// user chooses whether to replace it. Returns 0 on success or when the user declines, and 999
-    /// when the insert fails.
+    /// user chooses whether to replace it; with detail rows it stays as stored. Returns 0 on
+    /// success, when the user declines or the record stays, and 999 when the insert fails.
     /// </summary>
     private int LoadJalvelinFireInfo(DataRow[] allFireInfoRows, string importDataPath, int fireInfoIndex)
     {
@@ -1889,6 +1889,7 @@ namespace RalteNex
             " There are Fire Detail records linked to it.\n" +
             "Modifications must be done using FSVeg Forms.", "CANNOT RE-LOAD THIS FIRE ID",
             MessageBoxButtons.OK, MessageBoxIcon.Warning);
+          return returnCode;
         }
         else
         {

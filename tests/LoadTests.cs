@@ -1,0 +1,111 @@
+using Oracle.DataAccess.Client;
+using Xunit;
+
+namespace RalteNex.Tests
+{
+    public class LoadTests : TestFiles
+    {
+        private const string Fire = "MT001";
+        private const string FireObservation = "MT001_07/04/2005_1400_North ridge";
+        private readonly OracleConnection connection = FsvegDatabase.Open();
+
+        public LoadTests()
+        {
+            new OracleCommand("DELETE FROM JALVELIN_SETTING_MEASUREMENTS", connection).ExecuteNonQuery();
+            new OracleCommand("DELETE FROM JALVELIN_FIRE_DETAILS", connection).ExecuteNonQuery();
+            new OracleCommand("DELETE FROM JALVELIN_FIRE_INFO", connection).ExecuteNonQuery();
+        }
+
+        private DbLoadManager Manager()
+        {
+            DbLoadManager manager = new DbLoadManager(output);
+            manager.set_ApplicationVersion("1.0.0.0");
+            manager.set_LoaderVersion("PDR_1.0.0.0");
+            manager.set_DbVersion("1.0.0");
+            manager.set_XsdVersion("1.0.0.0");
+            manager.set_CollectorVersion("PDR_0.0.0.0");
+            return manager;
+        }
+
+        private string Value(string sql)
+        {
+            return FsvegDatabase.Scalar(connection, sql).ToString();
+        }
+
+        [Fact]
+        public void LoadDataStoresTheSettingsWithTheirChildrenLinkedByCn()
+        {
+            Assert.Equal(0, Manager().LoadData(SamplePath, connection, List(FirstSetting, SecondSetting)));
+
+            Assert.Equal("2", Value("SELECT count(*) FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETMEAS_CN_OF IS NULL"));
+            string stand = Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'");
+            string plot = Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETMEAS_CN_OF = '" + stand + "'");
+            Assert.Equal("74", Value("SELECT count(SELCRIT_CN) FROM JALVELIN_TREE_MEASUREMENTS WHERE SETMEAS_CN = '" + plot + "'"));
+            Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_TREE_DISTURBANCES d JOIN JALVELIN_TREE_MEASUREMENTS t ON t.CN = d.TREMEAS_CN WHERE t.SETMEAS_CN = '" + plot + "'"));
+            Assert.Equal("3", Value("SELECT count(*) FROM JALVELIN_COVER_MEASUREMENTS WHERE SETMEAS_CN = '" + plot + "' AND SELCRIT_CN IS NOT NULL"));
+            Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_SETTING_DISTURBANCES WHERE SETMEAS_CN = '" + stand + "'"));
+            Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_SETTING_HISTORIES WHERE SETMEAS_CN = '" + plot + "'"));
+            Assert.Equal("From road", Value("SELECT TRAVEL_DESC FROM JALVELIN_REFERENCE_POINTS WHERE SETMEAS_CN = '" + plot + "'"));
+            Assert.Equal("5", Value("SELECT count(*) FROM JALVELIN_DOWN_WOODY_MEASUREMENTS w JOIN JALVELIN_SETTING_MEASUREMENTS p ON p.CN = w.SETMEAS_CN JOIN JALVELIN_SETTING_MEASUREMENTS s ON s.CN = p.SETMEAS_CN_OF WHERE s.SETTING_ID = '0116053021002'"));
+        }
+
+        [Fact]
+        public void LoadingASettingAgainAsksBeforeReplacingIt()
+        {
+            Assert.Equal(0, Manager().LoadData(SamplePath, connection, List(FirstSetting)));
+            string stored = Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'");
+
+            using (Dialogs no = new Dialogs("No"))
+            {
+                Manager().LoadData(SamplePath, connection, List(FirstSetting));
+                Assert.Equal(1, no.Answered);
+            }
+            Assert.Equal(stored, Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'"));
+
+            using (Dialogs yes = new Dialogs("Yes"))
+            {
+                Assert.Equal(0, Manager().LoadData(SamplePath, connection, List(FirstSetting)));
+                Assert.Equal(1, yes.Answered);
+            }
+            Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'"));
+            Assert.NotEqual(stored, Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'"));
+            Assert.Equal("74", Value("SELECT count(*) FROM JALVELIN_TREE_MEASUREMENTS"));
+        }
+
+        [Fact]
+        public void SettingFailingABusinessRuleIsNotStoredAndNamedInTheLoadReport()
+        {
+            string path = WriteSampleWith("NAD83 1 15 MT001", "NAD83 1 60 MT001");
+
+            Assert.Equal(999, Manager().LoadData(path, connection, List(FirstSetting, SecondSetting)));
+
+            Assert.Equal("0116053021001", Value("SELECT string_agg(SETTING_ID, ',') FROM JALVELIN_SETTING_MEASUREMENTS"));
+            string report = Read(@"C:\Exams\DbLoaderFiles\LoadErrorReport.txt");
+            Assert.Contains("DECLINATION", report);
+            Assert.Contains("Setting: 0116053021002", report.Substring(report.IndexOf("DID NOT LOAD")));
+        }
+
+        [Fact]
+        public void LoadFireDataStoresTheFireAndAsksBeforeReplacingAnObservation()
+        {
+            Assert.Equal(0, Manager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
+            Assert.Equal("Bear Creek Fire", Value("SELECT FIRE_NAME FROM JALVELIN_FIRE_INFO WHERE FIRE_ID = 'MT001'"));
+            string observation = Value("SELECT FIRE_DETAILS_CN FROM JALVELIN_FIRE_DETAILS WHERE FIRE_ID_FK = 'MT001' AND FIRE_DATE = DATE '2005-07-04'");
+
+            using (Dialogs skip = new Dialogs("OK", "Skip"))
+            {
+                Assert.Equal(0, Manager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
+                Assert.Equal(2, skip.Answered);
+            }
+            Assert.Equal(observation, Value("SELECT FIRE_DETAILS_CN FROM JALVELIN_FIRE_DETAILS"));
+
+            using (Dialogs overwrite = new Dialogs("OK", "Overwrite"))
+            {
+                Assert.Equal(0, Manager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
+            }
+            Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_FIRE_DETAILS"));
+            Assert.NotEqual(observation, Value("SELECT FIRE_DETAILS_CN FROM JALVELIN_FIRE_DETAILS"));
+            Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_FIRE_INFO"));
+        }
+    }
+}
