@@ -1282,7 +1282,16 @@ namespace RalteNex
             if (status == (int)AppCommand.cmd_OK)
             {
                 GetUniqueSettingIdList();
-
+                DbLoadManager dbLoadManager = new DbLoadManager(tbxOutputWindow);
+                dbLoadManager.set_ApplicationVersion(applicationVersion);
+                dbLoadManager.set_LoaderVersion(loaderVersion);
+                dbLoadManager.set_DbVersion(dbVersion);
+                dbLoadManager.set_XsdVersion(xsdVersion);
+                dbLoadManager.set_CollectorVersion(collectorVersion);
+                status = dbLoadManager.ImportData(importDataPath, arlUniqueSettingIdList);
+            }
+            if (status == (int)AppCommand.cmd_OK)
+            {
                 tbxOutputWindow.AppendText("\r\nConversion Successful.\r\n");
                 Trace.WriteLine("\r\nConversion Successful.");
                 statusBarMainPanel.Text = "Successful";
@@ -1341,10 +1350,36 @@ namespace RalteNex
             {
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 status = CheckImportDataPath();
+                if (status == (int)AppCommand.cmd_OK && (dbConnection == null || dbConnection.State != System.Data.ConnectionState.Open))
+                {
+                    tbxOutputWindow.AppendText("No connection to the FSVeg database.\r\n");
+                    status = 9;
+                }
                 if (status == (int)AppCommand.cmd_OK)
                 {
                     statusBarMainPanel.Text = "Checking Version Info";
-
+                    if (CheckDatabaseVersion() != (int)AppCommand.cmd_OK)
+                    {
+                        tbxOutputWindow.AppendText("Incorrect Database Version!\r\n\r\n");
+                        Trace.WriteLine("Incorrect Database Version!");
+                        System.Windows.Forms.Cursor.Current = Cursors.Default;
+                        return 9;
+                    }
+                    GetUniqueSettingIdList();
+                    DbLoadManager dbLoadManager = new DbLoadManager(tbxOutputWindow);
+                    dbLoadManager.set_ApplicationVersion(applicationVersion);
+                    dbLoadManager.set_LoaderVersion(loaderVersion);
+                    dbLoadManager.set_DbVersion(dbVersion);
+                    dbLoadManager.set_XsdVersion(xsdVersion);
+                    dbLoadManager.set_CollectorVersion(collectorVersion);
+                    status = dbLoadManager.LoadData(importDataPath, dbConnection, arlUniqueSettingIdList);
+                }
+                if (System.IO.File.Exists(this.loadReportPath) || System.IO.File.Exists(this.errorReportPath))
+                {
+                    this.btnViewLoadReport.Enabled = true;
+                }
+                if (status == (int)AppCommand.cmd_OK)
+                {
                     tbxOutputWindow.AppendText("\r\nLoading into FSVeg Complete.\r\n");
                     Trace.WriteLine("\r\nLoading into FSVeg Complete.");
                     statusBarMainPanel.Text = "Successful";
@@ -1546,6 +1581,20 @@ namespace RalteNex
             string dataStr = string.Empty;
             int status = (int)AppCommand.cmd_OK;
 
+            if (dbConnection != null && dbConnection.State == System.Data.ConnectionState.Open)
+            {
+                dbVersion = new ApplicationUtility().CheckDatabaseVersion(dbConnection);
+                tmp = "FSVeg Version: " + dbVersion;
+                tbxOutputWindow.AppendText(tmp + "\r\n");
+                Trace.WriteLine(tmp);
+                if (!dbVersion.StartsWith(compatibleDatabaseVersion))
+                {
+                    tmp = "FSVeg Version " + dbVersion + " does not match this application's version " + compatibleDatabaseVersion + ".";
+                    tbxOutputWindow.AppendText(tmp + "\r\n");
+                    Trace.WriteLine(tmp);
+                    status = 9;
+                }
+            }
             return status;
         }
         //
@@ -2100,6 +2149,28 @@ namespace RalteNex
 
             try
             {
+                dbConnection.ConnectionString = dbConnectionString;
+                dbConnection.Open();
+                userRolePrivs = new ApplicationUtility().CheckUserPrivileges(dbConnection);
+                // The role decides whether data may be loaded; a null role means the check failed.
+                if (userRolePrivs != "JALVELIN_WIZARD" && userRolePrivs != "JALVELIN_SUMMARY" && userRolePrivs != "JALVELIN_DATA_COLLECTOR")
+                {
+                    status = 9;
+                    userPrivilegesOk = false;
+                    string errMessage = "Data cannot be loaded into FSVeg. This could be caused because:\r\n"
+                        + "• your user id does not have the appropriate Oracle privileges\r\n"
+                        + "• OR you do not have the appropriate privileges in FSVeg.\r\n\r\n"
+                        + "See your system administrator to solve these problems.\r\n";
+                    tbxOutputWindow.AppendText(errMessage + "\r\n");
+                    Trace.WriteLine("Insufficient user privileges.");
+                    Trace.WriteLine(errMessage);
+                }
+                else
+                {
+                    userPrivilegesOk = true;
+                    tbxOutputWindow.AppendText("Your FSVeg Role: " + userRolePrivs.ToLower() + "\r\n");
+                    Trace.WriteLine("Your FSVeg Role: " + userRolePrivs.ToLower());
+                }
             }
             catch (Exception exc)
             {
@@ -2130,17 +2201,56 @@ namespace RalteNex
                 }
             }
 
+            dbConnection = new Oracle.DataAccess.Client.OracleConnection(dbConnectionString);
+            dbConnectionString = defaultDbConnectionString;
+            bool validCnnString = false;
             if (System.IO.File.Exists(cnnFileName))
             {
+                // The first line is kept only when it is a whole connection string; otherwise the
+                // file is deleted and the user signs in again.
+                StreamReader reader = new StreamReader(cnnFileName);
                 try
                 {
+                    cnnString = reader.ReadLine() ?? string.Empty;
                 }
                 finally
                 {
+                    reader.Close();
+                }
+                if (cnnString.StartsWith("Data Source=") && cnnString.IndexOf("User Id=") > 0 && cnnString.IndexOf("Password=") > 0)
+                {
+                    dbConnectionString = cnnString;
+                    validCnnString = true;
+                }
+                else
+                {
+                    System.IO.File.Delete(cnnFileName);
                 }
             }
             try
             {
+                if (!validCnnString)
+                {
+                    NRMClient.Login login = new NRMClient.Login();
+                    login.Authenticate("00000000-0000-0000-0000-000000000000", true);
+                    if (!login.Authenticated)
+                    {
+                        throw new Exception("sign-in was not accepted.");
+                    }
+                    if (login.AuthenticationMethod == "eAuth")
+                    {
+                        dbConnectionString = dbConnectionString.Replace("@username", login.UserName).Replace("@password", login.PassWord);
+                    }
+                    else
+                    {
+                        dbConnectionString = dbConnectionString.Replace("@username", "/").Replace("@password", "");
+                    }
+                    dbConnectionString = dbConnectionString.Replace("@tnsname", login.TnsName);
+                    dbConnection.ConnectionString = dbConnectionString;
+                    swIWebCredientials = System.IO.File.CreateText(cnnFileName);
+                    swIWebCredientials.AutoFlush = true;
+                    swIWebCredientials.WriteLine(dbConnection.ConnectionString);
+                }
             }
 
             catch (Exception exc)
