@@ -16,17 +16,6 @@ namespace RalteNex.Tests
             new OracleCommand("DELETE FROM JALVELIN_FIRE_INFO", connection).ExecuteNonQuery();
         }
 
-        private DbLoadManager Manager()
-        {
-            DbLoadManager manager = new DbLoadManager(output);
-            manager.set_ApplicationVersion("1.0.0.0");
-            manager.set_LoaderVersion("PDR_1.0.0.0");
-            manager.set_DbVersion("1.0.0");
-            manager.set_XsdVersion("1.0.0.0");
-            manager.set_CollectorVersion("PDR_0.0.0.0");
-            return manager;
-        }
-
         private string Value(string sql)
         {
             return FsvegDatabase.Scalar(connection, sql).ToString();
@@ -35,7 +24,7 @@ namespace RalteNex.Tests
         [Fact]
         public void LoadDataStoresTheSettingsWithTheirChildrenLinkedByCn()
         {
-            Assert.Equal(0, Manager().LoadData(SamplePath, connection, List(FirstSetting, SecondSetting)));
+            Assert.Equal(0, LoadManager().LoadData(SamplePath, connection, List(FirstSetting, SecondSetting)));
 
             Assert.Equal("2", Value("SELECT count(*) FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETMEAS_CN_OF IS NULL"));
             string stand = Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'");
@@ -52,19 +41,19 @@ namespace RalteNex.Tests
         [Fact]
         public void LoadingASettingAgainAsksBeforeReplacingIt()
         {
-            Assert.Equal(0, Manager().LoadData(SamplePath, connection, List(FirstSetting)));
+            Assert.Equal(0, LoadManager().LoadData(SamplePath, connection, List(FirstSetting)));
             string stored = Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'");
 
             using (Dialogs no = new Dialogs("No"))
             {
-                Manager().LoadData(SamplePath, connection, List(FirstSetting));
+                LoadManager().LoadData(SamplePath, connection, List(FirstSetting));
                 Assert.Equal(1, no.Answered);
             }
             Assert.Equal(stored, Value("SELECT CN FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'"));
 
             using (Dialogs yes = new Dialogs("Yes"))
             {
-                Assert.Equal(0, Manager().LoadData(SamplePath, connection, List(FirstSetting)));
+                Assert.Equal(0, LoadManager().LoadData(SamplePath, connection, List(FirstSetting)));
                 Assert.Equal(1, yes.Answered);
             }
             Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_SETTING_MEASUREMENTS WHERE SETTING_ID = '0116053021001'"));
@@ -77,7 +66,7 @@ namespace RalteNex.Tests
         {
             string path = WriteSampleWith("NAD83 1 15 MT001", "NAD83 1 60 MT001");
 
-            Assert.Equal(999, Manager().LoadData(path, connection, List(FirstSetting, SecondSetting)));
+            Assert.Equal(999, LoadManager().LoadData(path, connection, List(FirstSetting, SecondSetting)));
 
             Assert.Equal("0116053021001", Value("SELECT string_agg(SETTING_ID, ',') FROM JALVELIN_SETTING_MEASUREMENTS"));
             string report = Read(@"C:\Exams\DbLoaderFiles\LoadErrorReport.txt");
@@ -88,20 +77,20 @@ namespace RalteNex.Tests
         [Fact]
         public void LoadFireDataStoresTheFireAndAsksBeforeReplacingAnObservation()
         {
-            Assert.Equal(0, Manager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
+            Assert.Equal(0, LoadManager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
             Assert.Equal("Bear Creek Fire", Value("SELECT FIRE_NAME FROM JALVELIN_FIRE_INFO WHERE FIRE_ID = 'MT001'"));
             string observation = Value("SELECT FIRE_DETAILS_CN FROM JALVELIN_FIRE_DETAILS WHERE FIRE_ID_FK = 'MT001' AND FIRE_DATE = DATE '2005-07-04'");
 
             using (Dialogs skip = new Dialogs("OK", "Skip"))
             {
-                Assert.Equal(0, Manager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
+                Assert.Equal(0, LoadManager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
                 Assert.Equal(2, skip.Answered);
             }
             Assert.Equal(observation, Value("SELECT FIRE_DETAILS_CN FROM JALVELIN_FIRE_DETAILS"));
 
             using (Dialogs overwrite = new Dialogs("OK", "Overwrite"))
             {
-                Assert.Equal(0, Manager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
+                Assert.Equal(0, LoadManager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
             }
             Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_FIRE_DETAILS"));
             Assert.NotEqual(observation, Value("SELECT FIRE_DETAILS_CN FROM JALVELIN_FIRE_DETAILS"));

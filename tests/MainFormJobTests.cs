@@ -13,14 +13,7 @@ namespace RalteNex.Tests
         [Fact]
         public void ImportDataConvertsTheSelectedSettingsWithTheVersions()
         {
-            DbLoadManager manager = new DbLoadManager(output);
-            manager.set_ApplicationVersion("1.0.0.0");
-            manager.set_LoaderVersion("PDR_1.0.0.0");
-            manager.set_DbVersion("1.0.0");
-            manager.set_XsdVersion("1.0.0.0");
-            manager.set_CollectorVersion("PDR_0.0.0.0");
-
-            Assert.Equal(0, manager.ImportData(SamplePath, List(FirstSetting)));
+            Assert.Equal(0, LoadManager().ImportData(SamplePath, List(FirstSetting)));
 
             string export = Read(@"C:\Exams\DbLoaderFiles\PdrCseData.xml");
             Assert.Contains("<LOADER_VERSION>PDR_1.0.0.0</LOADER_VERSION>", export);

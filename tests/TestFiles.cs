@@ -42,9 +42,21 @@ namespace RalteNex.Tests
             return path;
         }
 
-        protected static string Read(string cPath)
+        /// <summary>A load manager with the versions MainForm gives it.</summary>
+        protected DbLoadManager LoadManager()
         {
-            return File.ReadAllText(cPath);
+            DbLoadManager manager = new DbLoadManager(output);
+            manager.set_ApplicationVersion("1.0.0.0");
+            manager.set_LoaderVersion("PDR_1.0.0.0");
+            manager.set_DbVersion("1.0.0");
+            manager.set_XsdVersion("1.0.0.0");
+            manager.set_CollectorVersion("PDR_0.0.0.0");
+            return manager;
+        }
+
+        protected static string Read(string path)
+        {
+            return File.ReadAllText(path);
         }
 
         protected static ArrayList List(params string[] items)

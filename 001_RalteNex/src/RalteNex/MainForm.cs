@@ -1282,13 +1282,7 @@ namespace RalteNex
             if (status == (int)AppCommand.cmd_OK)
             {
                 GetUniqueSettingIdList();
-                DbLoadManager dbLoadManager = new DbLoadManager(tbxOutputWindow);
-                dbLoadManager.set_ApplicationVersion(applicationVersion);
-                dbLoadManager.set_LoaderVersion(loaderVersion);
-                dbLoadManager.set_DbVersion(dbVersion);
-                dbLoadManager.set_XsdVersion(xsdVersion);
-                dbLoadManager.set_CollectorVersion(collectorVersion);
-                status = dbLoadManager.ImportData(importDataPath, arlUniqueSettingIdList);
+                status = NewDbLoadManager().ImportData(importDataPath, arlUniqueSettingIdList);
             }
             if (status == (int)AppCommand.cmd_OK)
             {
@@ -1366,13 +1360,7 @@ namespace RalteNex
                         return 9;
                     }
                     GetUniqueSettingIdList();
-                    DbLoadManager dbLoadManager = new DbLoadManager(tbxOutputWindow);
-                    dbLoadManager.set_ApplicationVersion(applicationVersion);
-                    dbLoadManager.set_LoaderVersion(loaderVersion);
-                    dbLoadManager.set_DbVersion(dbVersion);
-                    dbLoadManager.set_XsdVersion(xsdVersion);
-                    dbLoadManager.set_CollectorVersion(collectorVersion);
-                    status = dbLoadManager.LoadData(importDataPath, dbConnection, arlUniqueSettingIdList);
+                    status = NewDbLoadManager().LoadData(importDataPath, dbConnection, arlUniqueSettingIdList);
                 }
                 if (System.IO.File.Exists(this.loadReportPath) || System.IO.File.Exists(this.errorReportPath))
                 {

@@ -44,6 +44,20 @@ namespace RalteNex
         }
 
         /// <summary>
+        /// A load manager that writes to the output window and carries this application's versions.
+        /// </summary>
+        private DbLoadManager NewDbLoadManager()
+        {
+            DbLoadManager dbLoadManager = new DbLoadManager(tbxOutputWindow);
+            dbLoadManager.set_ApplicationVersion(applicationVersion);
+            dbLoadManager.set_LoaderVersion(loaderVersion);
+            dbLoadManager.set_DbVersion(dbVersion);
+            dbLoadManager.set_XsdVersion(xsdVersion);
+            dbLoadManager.set_CollectorVersion(collectorVersion);
+            return dbLoadManager;
+        }
+
+        /// <summary>
         /// Checks each step to the FSVeg database in turn: the connection string, the network
         /// (tnsping), the connection with the user's role and the database version, reporting each
         /// in the output window. Load Data shows only when all are good.
