@@ -35,7 +35,7 @@ namespace RalteNex
             {
                 dbConnection.Close();
             }
-            Trace.Flush();
+            // The trace log's writer goes before its stream, which CloseApplication may have closed already.
             Trace.Listeners.Clear();
             if (traceLog != null)
             {
