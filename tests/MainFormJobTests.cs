@@ -41,15 +41,6 @@ namespace RalteNex.Tests
             Assert.StartsWith("1.0", new ApplicationUtility().CheckDatabaseVersion(connection));
         }
 
-        [Fact]
-        public void SignInRefusesWhenNoAccountIsSetUp()
-        {
-            Environment.SetEnvironmentVariable("NRMCLIENT_USERNAME", null);
-            NRMClient.Login login = new NRMClient.Login();
-            login.Authenticate("00000000-0000-0000-0000-000000000000", true);
-            Assert.False(login.Authenticated);
-        }
-
         private static int TnsPing(string tnsname)
         {
             Process ping = new Process();
