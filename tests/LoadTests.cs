@@ -75,6 +75,28 @@ namespace RalteNex.Tests
         }
 
         [Fact]
+        public void SettingOfAnotherAdminUnitIsRefusedWithTheSessionUnit()
+        {
+            new OracleCommand("SET fsveg.vpdunit_id = '0199'", connection).ExecuteNonQuery();
+
+            Assert.Equal(999, LoadManager().LoadData(SamplePath, connection, List(FirstSetting)));
+
+            Assert.Contains("is currently set to'0199'", output.Text);
+            Assert.Equal("0", Value("SELECT count(*) FROM JALVELIN_SETTING_MEASUREMENTS"));
+        }
+
+        [Fact]
+        public void LostConnectionEndsTheLoadWithTheReportWritten()
+        {
+            OracleConnection lost = FsvegDatabase.Open();
+            lost.Close();
+
+            Assert.Equal(-999999, LoadManager().LoadData(SamplePath, lost, List(FirstSetting)));
+
+            Assert.Contains("Network connection lost", Read(@"C:\Exams\DbLoaderFiles\LoadErrorReport.txt"));
+        }
+
+        [Fact]
         public void LoadFireDataStoresTheFireAndAsksBeforeReplacingAnObservation()
         {
             Assert.Equal(0, LoadManager().LoadFireData(SamplePath, connection, List(Fire, FireObservation)));
