@@ -130,45 +130,38 @@ namespace RalteNex
     /// </summary>
     private int LoadJalvelinFireData(string importDataPath)
     {
-      int returnCode = 0;
-      string currMethod = "LoadJalvelinFireData";
-      DataRow[] allFireInfoRows;
-      DataRow[] allFireDetailsRows;
+      int returnCode;
 
       this.SetJalvelinDataAdapterConnection();
-      allFireInfoRows = jalvelinDatabase.dtblJalvelinFireInfo.Select("DR_PTYPE = 'FIRE_INFORMATION'");
-      for(int i = 0; i < allFireInfoRows.Length; i++)
-      {
-        Application.DoEvents();
-        try
-        {
-          returnCode = returnCode | this.LoadJalvelinFireInfo(allFireInfoRows, importDataPath, i);
-        }
-        catch(Exception ex)
-        {
-          Trace.WriteLine(currMethod + ":" + ex.Message, ToString());
-          outputWnd.AppendText(ex.Message + "\r\n");
-          returnCode = returnCode | 999;
-        }
-      }
-      allFireDetailsRows = jalvelinDatabase.dtblJalvelinFireDetails.Select("DR_PTYPE = 'FIRE_OBSERVATION'");
-      for(int j = 0; j < allFireDetailsRows.Length; j++)
-      {
-        Application.DoEvents();
-        try
-        {
-          returnCode = returnCode | this.LoadJalvelinFireDetails(allFireDetailsRows, importDataPath, j);
-        }
-        catch(Exception ex)
-        {
-          Trace.WriteLine(currMethod + ":" + ex.Message, ToString());
-          outputWnd.AppendText(ex.Message + "\r\n");
-          returnCode = returnCode | 999;
-        }
-      }
+      returnCode = LoadFireRecords(jalvelinDatabase.dtblJalvelinFireInfo.Select("DR_PTYPE = 'FIRE_INFORMATION'"), importDataPath, this.LoadJalvelinFireInfo);
+      returnCode = returnCode | LoadFireRecords(jalvelinDatabase.dtblJalvelinFireDetails.Select("DR_PTYPE = 'FIRE_OBSERVATION'"), importDataPath, this.LoadJalvelinFireDetails);
       string totals = "Fire information records loaded: " + fireInfoRowsInserted + ", fire observations loaded: " + fireDetailRowsInserted;
       outputWnd.AppendText(totals + "\r\n");
       Trace.WriteLine(totals);
+      return returnCode;
+    }
+
+    /// <summary>
+    /// Loads each fire record through loadRecord, one failing record not stopping the others.
+    /// Returns the results ORed, 999 for a record that threw.
+    /// </summary>
+    private int LoadFireRecords(DataRow[] rows, string importDataPath, Func<DataRow[], string, int, int> loadRecord)
+    {
+      int returnCode = 0;
+      for(int i = 0; i < rows.Length; i++)
+      {
+        Application.DoEvents();
+        try
+        {
+          returnCode = returnCode | loadRecord(rows, importDataPath, i);
+        }
+        catch(Exception ex)
+        {
+          Trace.WriteLine("LoadJalvelinFireData:" + ex.Message, ToString());
+          outputWnd.AppendText(ex.Message + "\r\n");
+          returnCode = returnCode | 999;
+        }
+      }
       return returnCode;
     }
 
