@@ -285,13 +285,18 @@ namespace ExamsDataReport
                                     {
 
 
-                                        for (int k = 0; k <= cnt; k++)
+                                        for (int k = 0; k < cnt; k++)
                                         {
                                             displayDesc = arlDamageAgents[k].ToString();
                                             q = displayDesc.IndexOf(cmpStr);
                                             if (q == 0)
                                             {
                                                 q = displayDesc.IndexOf(chkParm);
+                                                if (q < 0)
+                                                {
+                                                    displayDesc = string.Empty;
+                                                    break;
+                                                }
                                                 // The text from the agent marker up to the next "| "
                                                 // is kept, so its description is cut out of the
                                                 // category entry.
@@ -300,6 +305,7 @@ namespace ExamsDataReport
                                                 displayDesc = displayDesc.Substring(0, q);
                                                 break;
                                             }
+                                            displayDesc = string.Empty;
                                         }
                                     }
                                     if (!string.IsNullOrEmpty(displayDesc))
@@ -375,7 +381,7 @@ namespace ExamsDataReport
                                         if (cnt > 0)
                                         {
 
-                                            for (int j = 0; j <= cnt; j++)
+                                            for (int j = 0; j < cnt; j++)
                                             {
                                                 if (currentDataTitle.ToString() == "SETTING DAMAGES")
                                                 {
@@ -422,7 +428,7 @@ namespace ExamsDataReport
                                                         break;
                                                     }
                                                 }
-
+                                                displayDesc = string.Empty;
                                             }
                                         }
                                         if (!string.IsNullOrEmpty(displayDesc))
