@@ -270,6 +270,7 @@ namespace RalteNex
 				    {
             			Trace.WriteLine(funcName + ":" + E.Message, ToString());
                         outputWnd.AppendText(E.Message + "\r\n");
+                        returnStatus = returnStatus | 99;
 				    }
                 }
 
@@ -401,6 +402,7 @@ namespace RalteNex
             {
                 Trace.WriteLine(funcName + ":" + E.Message, ToString());
                 Trace.WriteLine("Log file: "+ strLogFile +" - could not be created." , "File creation error..");
+                swImportLogFile = new StreamWriter(Stream.Null);
             }
             return returnStatus;
         }
@@ -498,6 +500,11 @@ namespace RalteNex
 
                     SelectedSettingId = ConvertSsvToCsv(SelectedSettingId);
                     arlSite = ExtractCsvSubStrings(SelectedSettingId);
+                    if (arlSite.Count < 14)
+                    {
+                        returnStatus = 99;
+                        break;
+                    }
 
                     builder.Remove(0, builder.Length);
 
@@ -2111,6 +2118,8 @@ namespace RalteNex
                 int i;
 
                 SelectedRecord = arrayList[RecordIndx].ToString();
+                if (SelectedRecord.Length == 0)
+                    continue;
                 ConvertedRecord = ConvertSsvToCsv(SelectedRecord);
                 if (ConvertedRecord.Substring(( ConvertedRecord.Length - 1), 1).Equals(","))
                 {
@@ -3407,9 +3416,9 @@ namespace RalteNex
             }
             arlRecordValues = ExtractCsvSubStrings(ConvertedRecord);
 
-                    // Damage lines need three non-empty damage types in fields 2 to 4. A line with
-                    // exactly three fields throws on field 3, and that ends the method.
-                    if (arlRecordValues.Count >= 3 &&
+                    // Damage lines need three non-empty damage types in fields 2 to 4. Shorter
+                    // lines are skipped.
+                    if (arlRecordValues.Count >= 5 &&
                         arlRecordValues[2].ToString().Length != 0 &&
                         arlRecordValues[3].ToString().Length != 0 &&
                         arlRecordValues[4].ToString().Length != 0)
@@ -4318,8 +4327,8 @@ namespace RalteNex
 
       try
       {
-          // PlotHistory writes PLOT_HISTORY rows, and only rows typed PLOT_DATA are selected here.
-          SelectHistoryData = importDb.dtblPlotHistory.Select("DR_PTYPE = 'PLOT_DATA'");
+          // PlotHistory writes PLOT_HISTORY rows, and those rows are selected here.
+          SelectHistoryData = importDb.dtblPlotHistory.Select("DR_PTYPE = 'PLOT_HISTORY'");
         settingDataRecordCount = SelectHistoryData.Length;
         for (int rowSubscript = 0; rowSubscript < settingDataRecordCount; rowSubscript++)
         {
@@ -4723,7 +4732,7 @@ namespace RalteNex
 			            lineToProcess = lineToProcess.Remove((lineToProcess.Length - 1), 1);
 			        }
 			        siteInfoArrayList = ExtractCsvSubStrings(lineToProcess);
-				    if(siteInfoArrayList.Count > 3)
+				    if(siteInfoArrayList.Count > 7)
 				    {
 					    if(siteInfoArrayList[0].ToString() == SiteID && siteInfoArrayList[1].ToString() == PlanID && siteInfoArrayList[2].ToString() == baseNumber)
 					    {
@@ -4792,7 +4801,7 @@ namespace RalteNex
 			            lineToProcess = lineToProcess.Remove((lineToProcess.Length - 1), 1);
 			        }
 			        fireBehaviorArrayList = ExtractCsvSubStrings(lineToProcess);
-				    if(fireBehaviorArrayList.Count > 3)
+				    if(fireBehaviorArrayList.Count > 15)
 				    {
 					    if(fireBehaviorArrayList[0].ToString() == SiteID && fireBehaviorArrayList[1].ToString() == PlanID && fireBehaviorArrayList[2].ToString() == baseNumber)
 					    {
@@ -4900,7 +4909,7 @@ namespace RalteNex
 			            lineToProcess = lineToProcess.Remove((lineToProcess.Length - 1), 1);
 			        }
 			        fireFuelsArrayList = ExtractCsvSubStrings(lineToProcess);
-				    if(fireFuelsArrayList.Count > 3)
+				    if(fireFuelsArrayList.Count > 19)
 				    {
 					    if(fireFuelsArrayList[0].ToString() == SiteID && fireFuelsArrayList[1].ToString() == PlanID && fireFuelsArrayList[2].ToString() == baseNumber)
 					    {

@@ -374,6 +374,7 @@ namespace RalteNex
             {
                 Trace.WriteLine(subName + ":" + ex.Message, ToString());
                 Trace.WriteLine("Log file: " + swImportLogPath +" - could not be created.", "File creation error..");
+                swImportLogFile = new StreamWriter(Stream.Null);
             }
             return returnCode;
         }
@@ -4179,7 +4180,7 @@ namespace RalteNex
                                 temp = temp.Remove(temp.Length - 1, 1);
                             }
                             alSiteInformation = ExtractCsvSubStrings(temp);
-                            if (alSiteInformation.Count > 3 && alSiteInformation[0].ToString() == tempFireId
+                            if (alSiteInformation.Count > 7 && alSiteInformation[0].ToString() == tempFireId
                                 && alSiteInformation[1].ToString() == tempObservationid && alSiteInformation[2].ToString() == tempHistoryid)
                             {
                                 found = true;
@@ -4229,7 +4230,7 @@ namespace RalteNex
                                 temp = temp.Remove(temp.Length - 1, 1);
                             }
                             alBehavior = ExtractCsvSubStrings(temp);
-                            if (alBehavior.Count > 3 && alBehavior[0].ToString() == tempFireId
+                            if (alBehavior.Count > 15 && alBehavior[0].ToString() == tempFireId
                                 && alBehavior[1].ToString() == tempObservationid && alBehavior[2].ToString() == tempHistoryid)
                             {
                                 found = true;
@@ -4254,7 +4255,7 @@ namespace RalteNex
                                 temp = temp.Remove(temp.Length - 1, 1);
                             }
                             alWeather = ExtractCsvSubStrings(temp);
-                            if (alWeather.Count > 3 && alWeather[0].ToString() == tempFireId
+                            if (alWeather.Count > 12 && alWeather[0].ToString() == tempFireId
                                 && alWeather[1].ToString() == tempObservationid && alWeather[2].ToString() == tempHistoryid)
                             {
                                 found = true;
@@ -4279,7 +4280,7 @@ namespace RalteNex
                                 temp = temp.Remove(temp.Length - 1, 1);
                             }
                             alFuels = ExtractCsvSubStrings(temp);
-                            if (alFuels.Count > 3 && alFuels[0].ToString() == tempFireId
+                            if (alFuels.Count > 19 && alFuels[0].ToString() == tempFireId
                                 && alFuels[1].ToString() == tempObservationid && alFuels[2].ToString() == tempHistoryid)
                             {
                                 found = true;
