@@ -599,7 +599,7 @@ namespace RalteNex
                                 statusMsg = "1000Hr Fuels: Cannot match " +
                                                 " Dia = " + diameter.ToString("F1") +
                                                 " to a Selection Criteria.";
-                                dnwdyMeasRows[0].SetColumnError("SELCRIT_CN", statusMsg);
+                                dnwdyMeasRows[idnwdy].SetColumnError("SELCRIT_CN", statusMsg);
                                 retStatus = 999;
                             }
                         }
