@@ -1533,9 +1533,9 @@ namespace RalteNex
 
             if (!string.IsNullOrEmpty(dataFileVersion))
             {
-                // The versions are compared as case-insensitive text, not numerically, one
-                // character at a time. For example, "1.10" sorts before "1.9".
-                if (string.Compare(applicationVersion, dataFileVersion, true) < 0)
+                // The versions are compared part by part, numerically where both parts are
+                // numbers. For example, "1.10" is newer than "1.9".
+                if (CompareVersions(applicationVersion, dataFileVersion) < 0)
                 {
                     tmp = "You are currently using Exams Data Reporter Version " + applicationVersion +
                           "\r\n\r\nVersion  " + dataFileVersion + "  should now be available for Exams Data Reporter, Exams Database Loader, " +
@@ -1561,6 +1561,37 @@ namespace RalteNex
             // Returns 9 without any message when the data file version is not yet known, meaning
             // no file has been read.
             return 9;
+        }
+
+        private static int CompareVersions(string left, string right)
+        {
+            if (left == null || right == null)
+            {
+                return string.Compare(left, right, true);
+            }
+            string[] a = left.Split('.');
+            string[] b = right.Split('.');
+            int n = Math.Max(a.Length, b.Length);
+            for (int i = 0; i < n; i++)
+            {
+                string x = i < a.Length ? a[i].Trim() : "0";
+                string y = i < b.Length ? b[i].Trim() : "0";
+                int xi, yi;
+                int cmp;
+                if (int.TryParse(x, out xi) && int.TryParse(y, out yi))
+                {
+                    cmp = xi.CompareTo(yi);
+                }
+                else
+                {
+                    cmp = string.Compare(x, y, true);
+                }
+                if (cmp != 0)
+                {
+                    return cmp;
+                }
+            }
+            return 0;
         }
 
         private int CheckDatabaseVersion()
