@@ -191,6 +191,7 @@ namespace RalteNex
 				{
 					this.richTextBox.LoadFile(localDataReportFilePath, RichTextBoxStreamType.PlainText);
 					formTitle = this.Text;
+					headerText = formTitle;
 					this.Text = formTitle + " - " + localDataReportFilePath;
 				}
 				else
