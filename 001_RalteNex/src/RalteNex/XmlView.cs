@@ -118,9 +118,10 @@ namespace RalteNex {
 
 		private void menuItemDataGridLoadPdrXml_Click(object sender, System.EventArgs e) {
 			try {
-				// Clearing removes rows but keeps tables, so the schema read below merges into the
-				// existing structure on a second load.
+				// Clearing removes rows but keeps tables, so the structure is reset as well before
+				// the schema read below on a second load.
 				diskDataSet.Clear();
+				diskDataSet.Reset();
 				string xsdPath = "C:\\Exams\\DbLoaderFiles\\PdrCseData.xsd";
 				string xmlPath = "C:\\Exams\\DbLoaderFiles\\PdrCseData.xml";
 				// Both files must exist, but the message names only the schema file.
@@ -141,6 +142,7 @@ namespace RalteNex {
 		private void menuItemDataGridLoadJalvelinXml_Click(object sender, System.EventArgs e) {
 			try {
 				jalvelinDataSet.Clear();
+				jalvelinDataSet.Reset();
 				string xsdPath = "C:\\Exams\\DbLoaderFiles\\JalvelinCseData.xsd";
 				string xmlPath = "C:\\Exams\\DbLoaderFiles\\JalvelinCseData.xml";
 				if (File.Exists(xsdPath) && File.Exists(xmlPath)) {
@@ -190,6 +192,7 @@ namespace RalteNex {
 								// above keeps the quotes in this filter expression from being
 								// broken by the cell text.
 								DataRow[] drSelect = ds.Tables["JALVELIN_SELECTION_CRITERIA"].Select("CN = '" + cn + "'");
+								if (drSelect.Length > 0) {
 								string msg = drSelect[0]["DR_UID"] + ", "
 									+ drSelect[0]["DESIGN_CN"] + ", "
 									+ drSelect[0]["DR_PFLAG"] + ", "
@@ -199,6 +202,7 @@ namespace RalteNex {
 									+ drSelect[0]["SUBPOP_MIN_VALUE"] + " <=> "
 									+ drSelect[0]["SUBPOP_MAX_VALUE"];
 								tbxSelcritData.Text = msg;
+								} // if
 							} // if
 						} // if
 						else {
