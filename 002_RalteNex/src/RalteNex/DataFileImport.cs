@@ -140,17 +140,26 @@ namespace RalteNex
                 {
                     // Each step runs only when every earlier one returned 0. The first failure's
                     // code is kept, and the steps after it are skipped.
-                    returnCode = OpenDataFile(filePath);
-                    if (returnCode == 0)
-                        returnCode = importDbMd.InitializeImportDbMetadata();
-                    if (returnCode == 0)
-                        returnCode = dataFMd.InitializeDataFileMetadata();
-                    if (returnCode == 0)
-                        returnCode = importDb.InitializeImportDatabase();
-                    if (returnCode == 0)
-                        returnCode = SetUniqueSettingIdList(uniqueSettingIdList);
-                    if (returnCode == 0)
-                        returnCode = ImportSettingList();
+                    try
+                    {
+                        returnCode = OpenDataFile(filePath);
+                        if (returnCode == 0)
+                            returnCode = importDbMd.InitializeImportDbMetadata();
+                        if (returnCode == 0)
+                            returnCode = dataFMd.InitializeDataFileMetadata();
+                        if (returnCode == 0)
+                            returnCode = importDb.InitializeImportDatabase();
+                        if (returnCode == 0)
+                            returnCode = SetUniqueSettingIdList(uniqueSettingIdList);
+                        if (returnCode == 0)
+                            returnCode = ImportSettingList();
+                    }
+                    catch (Exception ex)
+                    {
+                        Trace.WriteLine(subName + ":" + ex.Message, ToString());
+                        outputWnd.AppendText(ex.Message + "\r\n");
+                        returnCode = returnCode | 99;
+                    }
                 }
                 else if (filePath.IndexOf(".xml") > 0)
                 {
@@ -264,6 +273,7 @@ namespace RalteNex
                     {
                         Trace.WriteLine(subName + ":" + ex.Message, ToString());
                         outputWnd.AppendText(ex.Message + "\r\n");
+                        returnCode = returnCode | 99;
                     }
                 }
             }
@@ -381,7 +391,8 @@ namespace RalteNex
 
         private int CloseImportDataLogFile()
         {
-            swImportLogFile.Close();
+            if (swImportLogFile != null)
+                swImportLogFile.Close();
             StreamWriter importDataLogFile = swImportLogFile;
             if (importDataLogFile != null)
             {
@@ -1348,7 +1359,7 @@ namespace RalteNex
                             // ends at 16 and the second at 22, so two rows are written; the next
                             // pass would reach 28, past 23, and the loop stops. With 12 fields, 16
                             // already exceeds the count and no group row is written.
-                            while (datasourcePosition <= fieldNumber)
+                            while (datasourcePosition < fieldNumber)
                             {
                                 alDnwdyMeasRecord.Clear();
                                 alDnwdyMeasRecord.Add("");
@@ -1654,7 +1665,7 @@ namespace RalteNex
                             // per group. Group rows therefore get 1, 2, 3 and so on; with 23
                             // fields they get 1 and 2. Header rows keep "0", which
                             // ValidateDownWoody's PIECE filter leaves out.
-                            while (datasourcePosition <= fieldNumber)
+                            while (datasourcePosition < fieldNumber)
                             {
                                 sequence = sequence + 1;
                                 alDnwdyMeasRecord.Clear();
@@ -3044,7 +3055,7 @@ namespace RalteNex
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
                     }
                     alPlotMeasRow = ExtractCsvSubStrings(cursorA);
-                    if (alPlotMeasRow.Count >= 3)
+                    if (alPlotMeasRow.Count >= 5)
                         if (alPlotMeasRow[2].ToString().Length > 0)
                             if (alPlotMeasRow[3].ToString().Length > 0)
                                 if (alPlotMeasRow[4].ToString().Length > 0)
@@ -3830,7 +3841,7 @@ namespace RalteNex
             var returnCode = 0;
             try
             {
-                drs = (importDb.dtblPlotHistory.Select("DR_PTYPE = 'PLOT_DATA'"));
+                drs = (importDb.dtblPlotHistory.Select("DR_PTYPE = 'PLOT_HISTORY'"));
                 for (int i2 = 0; i2 < drs.Length; ++i2)
                 {
                     string siteId = Convert.ToString(drs[i2]["DR_SID"]);
