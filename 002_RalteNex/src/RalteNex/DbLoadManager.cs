@@ -560,6 +560,7 @@ namespace RalteNex
         {
           ex = ex2;
           Trace.WriteLine(ex);
+          returnCode = returnCode | 999;
         }
       }
       sn = allSettingRows[settingRowIndex]["DR_UID"].ToString();
@@ -577,6 +578,8 @@ namespace RalteNex
       {
         Trace.WriteLine(settingId + " - " + subpopcode + " -- data errors prevent load!");
         outputWnd.AppendText(settingId + " - " + subpopcode + " -- data errors prevent load!" + "\r\n");
+        trans.Rollback();
+        trans.Dispose();
         return -999999;
       }
 
@@ -744,7 +747,7 @@ namespace RalteNex
         catch(Exception ex_2)
         {
           ex = ex_2;
-          if(trans != null)
+          if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
           {
             trans.Dispose();
           }
@@ -787,7 +790,7 @@ namespace RalteNex
         catch(Exception ex_3)
         {
           ex = ex_3;
-          if(trans != null)
+          if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
           {
             trans.Dispose();
           }
@@ -829,7 +832,7 @@ namespace RalteNex
         catch(Exception ex_4)
         {
           ex = ex_4;
-          if(trans != null)
+          if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
           {
             trans.Dispose();
           }
@@ -879,7 +882,7 @@ namespace RalteNex
             catch(Exception ex_5)
             {
               ex = ex_5;
-              if(trans != null)
+              if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
               {
                 trans.Dispose();
               }
@@ -1048,11 +1051,11 @@ namespace RalteNex
               }
               if(daPieceCriteria.Length > 0)
               {
-                dr_1_ret = dws.GetPieceSelcritSubPopArray(daPieceCriteria, arlPieces_Selcrit);
+                dr_1_ret = dr_1_ret | dws.GetPieceSelcritSubPopArray(daPieceCriteria, arlPieces_Selcrit);
               }
               if(daPhotoCriteria.Length > 0)
               {
-                dr_1_ret = dws.GetPhotoSelcritSubPopArray(daPhotoCriteria, arlPhotos_Selcrit);
+                dr_1_ret = dr_1_ret | dws.GetPhotoSelcritSubPopArray(daPhotoCriteria, arlPhotos_Selcrit);
               }
             }
           }
@@ -1099,7 +1102,7 @@ namespace RalteNex
           catch(Exception ex_6)
           {
             ex = ex_6;
-            if(trans != null)
+            if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
             {
               trans.Dispose();
             }
@@ -1141,7 +1144,7 @@ namespace RalteNex
         catch(Exception ex_7)
         {
           ex = ex_7;
-          if(trans != null)
+          if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
           {
             trans.Dispose();
           }
@@ -1196,7 +1199,7 @@ namespace RalteNex
             catch(Exception ex_8)
             {
               ex = ex_8;
-              if(trans != null)
+              if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
               {
                 trans.Dispose();
               }
@@ -1261,7 +1264,7 @@ namespace RalteNex
               catch(Exception ex_9)
               {
                 ex = ex_9;
-                if(trans != null)
+                if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                 {
                   trans.Dispose();
                 }
@@ -1307,7 +1310,7 @@ namespace RalteNex
               catch(Exception ex_10)
               {
                 ex = ex_10;
-                if(trans != null)
+                if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                 {
                   trans.Dispose();
                 }
@@ -1349,7 +1352,7 @@ namespace RalteNex
               catch(Exception ex_11)
               {
                 ex = ex_11;
-                if(trans != null)
+                if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                 {
                   trans.Dispose();
                 }
@@ -1399,7 +1402,7 @@ namespace RalteNex
                 catch(Exception ex_12)
                 {
                   ex = ex_12;
-                  if(trans != null)
+                  if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                   {
                     trans.Dispose();
                   }
@@ -1447,7 +1450,7 @@ namespace RalteNex
                     catch(Exception ex_13)
                     {
                       ex = ex_13;
-                      if(trans != null)
+                      if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                       {
                         trans.Dispose();
                       }
@@ -1494,7 +1497,7 @@ namespace RalteNex
                     catch(Exception ex_14)
                     {
                       ex = ex_14;
-                      if(trans != null)
+                      if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                       {
                         trans.Dispose();
                       }
@@ -1524,6 +1527,7 @@ namespace RalteNex
                 // and their handler filled CN. Problems found there are recorded as column errors
                 // on the cover rows, and WriteLoadReport lists those.
                 this.SetSfcMeasSelcritCn(thisUniqueSettingId, thisPlotId);
+                processSfcMeas = true;
               }
               System.Windows.Forms.Application.DoEvents();
               // VEGCOV_DATA
@@ -1551,7 +1555,7 @@ namespace RalteNex
                 catch(Exception ex_15)
                 {
                   ex = ex_15;
-                  if(trans != null)
+                  if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                   {
                     trans.Dispose();
                   }
@@ -1598,7 +1602,7 @@ namespace RalteNex
                 catch(Exception ex_16)
                 {
                   ex = ex_16;
-                  if(trans != null)
+                  if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                   {
                     trans.Dispose();
                   }
@@ -1643,7 +1647,7 @@ namespace RalteNex
               catch(Exception ex_17)
               {
                 ex = ex_17;
-                if(trans != null)
+                if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                 {
                   trans.Dispose();
                 }
@@ -1665,8 +1669,8 @@ namespace RalteNex
 
               if(processDnwdyMeas)
               {
-                // Down woody rows load only when the criteria setup above returned 0 from its last
-                // call.
+                // Down woody rows load only when the criteria setup above returned 0 from all its
+                // calls.
                 if(dr_1_ret == 0)
                 {
                   rowVar = sm_idx;
@@ -1745,7 +1749,7 @@ namespace RalteNex
                   catch(Exception ex_18)
                   {
                     ex = ex_18;
-                    if(trans != null)
+                    if(trans != null && (this.dbConn.State == ConnectionState.Closed || ex.Message.Contains("ORA-12571")))
                     {
                       trans.Dispose();
                     }
