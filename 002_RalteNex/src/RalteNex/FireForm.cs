@@ -623,6 +623,7 @@ namespace RalteNex
 						}
 						else
 						{
+							reader.Close();
 							File.Delete(dbConnectionFilePath);
 						}
 					}
@@ -670,6 +671,7 @@ namespace RalteNex
 					swIWebCredientials = File.CreateText(dbConnectionFilePath);
 					swIWebCredientials.WriteLine(dbConnection.ConnectionString);
 					swIWebCredientials.AutoFlush = true;
+					swIWebCredientials.Close();
 				}
 			}
 			catch (Exception ex)
@@ -756,6 +758,7 @@ namespace RalteNex
 				{
 					errorCode = 9;
 					userPrivilegesOk = false;
+					dbConnection.Close();
 
 					errMessage = "Data cannot be loaded into FSVeg. This could be caused because:" + "\r\n"
 						+ "• your user id does not have the appropriate Oracle privileges" + "\r\n"
@@ -987,6 +990,10 @@ namespace RalteNex
 						//
 						if (File.Exists(loadReportPath)) { btnDataReport.Enabled = true; }
 						else if (File.Exists(errorReportPath)) { btnDataReport.Enabled = true; }
+					}
+					else
+					{
+						errorCode = 9;
 					}
 				}
 				//
