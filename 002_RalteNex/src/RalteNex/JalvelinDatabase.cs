@@ -260,7 +260,7 @@ namespace RalteNex
 				CreateJalvelinValuePlaceHolderList(jalvelinDbMd.arlJalvelinFireInfoColumns) + ")";
 
 			// delete statement for FireInfo
-			strJalvelinFireInfoDeleteCmd = "DELETE FROM " + dtblJalvelinFireInfo + " WHERE FIRE_INFO_CN = @FIRE_INFO_CN";
+			strJalvelinFireInfoDeleteCmd = "DELETE FROM " + dtblJalvelinFireInfo + " WHERE FIRE_INFO_CN = :FIRE_INFO_CN";
 
 			// SELECT statement for dadpJalvelinFireDetails
 			strJalvelinFireDetailsSelectCmd = "SELECT " + jalvelinDbMd.strJalvelinFireDetailsColumnList + 
@@ -272,7 +272,7 @@ namespace RalteNex
 				CreateJalvelinValuePlaceHolderList(jalvelinDbMd.arlJalvelinFireDetailsColumns) + ")";
 
 			// delete statement for FireDetails
-			strJalvelinFireDetailsDeleteCmd = "DELETE FROM " + dtblJalvelinFireDetails + " WHERE FIRE_DETAILS_CN = @FIRE_DETAILS_CN";
+			strJalvelinFireDetailsDeleteCmd = "DELETE FROM " + dtblJalvelinFireDetails + " WHERE FIRE_DETAILS_CN = :FIRE_DETAILS_CN";
 
 			// SELECT statement for dadpJalvelinPlotCount
 			strJalvelinPlotCountSelectCmd = "SELECT " + jalvelinDbMd.strJalvelinPlotCountColumnList + 
@@ -332,7 +332,7 @@ namespace RalteNex
 				" RETURNING CN INTO :oracleCN";
 
 			// delete statement for SettingMeasurement
-			strJalvelinSettingMeasurementDeleteCmd = "DELETE FROM " + dtblJalvelinSettingMeasurement + " WHERE CN = @CN";
+			strJalvelinSettingMeasurementDeleteCmd = "DELETE FROM " + dtblJalvelinSettingMeasurement + " WHERE CN = :CN";
 
 			// SELECT statement for dadpJalvelinTreeDisturbance
 			strJalvelinTreeDisturbanceSelectCmd = "SELECT " + jalvelinDbMd.strJalvelinTreeDisturbanceColumnList + 
@@ -432,6 +432,8 @@ namespace RalteNex
 				dadpJalvelinFireInfo.InsertCommand.UpdatedRowSource = UpdateRowSource.None;
 				dadpJalvelinFireInfo.DeleteCommand = new OracleCommand(strJalvelinFireInfoDeleteCmd);
 				dadpJalvelinFireInfo.DeleteCommand.UpdatedRowSource = UpdateRowSource.None;
+				dadpJalvelinFireInfo.DeleteCommand.Parameters.Add("FIRE_INFO_CN", OracleDbType.Varchar2, 
+					255, "FIRE_INFO_CN");
 
 				paramCount = 0;
 				while(paramCount < jalvelinDbMd.arlJalvelinFireInfoColumns.Count)
@@ -449,6 +451,8 @@ namespace RalteNex
 				dadpJalvelinFireDetails.InsertCommand.UpdatedRowSource = UpdateRowSource.None;
 				dadpJalvelinFireDetails.DeleteCommand = new OracleCommand(strJalvelinFireDetailsDeleteCmd);
 				dadpJalvelinFireDetails.DeleteCommand.UpdatedRowSource = UpdateRowSource.None;
+				dadpJalvelinFireDetails.DeleteCommand.Parameters.Add("FIRE_DETAILS_CN", OracleDbType.Varchar2, 
+					255, "FIRE_DETAILS_CN");
 
 				paramCount = 0;
 				while(paramCount < jalvelinDbMd.arlJalvelinFireDetailsColumns.Count)
@@ -586,6 +590,8 @@ namespace RalteNex
 				dadpJalvelinSettingMeasurement.InsertCommand.UpdatedRowSource = UpdateRowSource.None;
 				dadpJalvelinSettingMeasurement.DeleteCommand = new OracleCommand(strJalvelinSettingMeasurementDeleteCmd);
 				dadpJalvelinSettingMeasurement.DeleteCommand.UpdatedRowSource = UpdateRowSource.None;
+				dadpJalvelinSettingMeasurement.DeleteCommand.Parameters.Add("CN", OracleDbType.Varchar2, 
+					255, "CN");
 
 				paramCount = 0;
 				while(paramCount < jalvelinDbMd.arlJalvelinSettingMeasurementColumns.Count)
