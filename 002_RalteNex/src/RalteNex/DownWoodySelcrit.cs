@@ -569,9 +569,7 @@ namespace RalteNex
                             {
                                 var msg = "1000Hr Fuels: Cannot match " + " Dia = " + dbh.ToString("F1")
                                         + " to a Selection Criteria.";
-                                // The message is attached to the first 1000-hr row, whichever row
-                                // failed the range test.
-                                twigDataRows[0].SetColumnError("SELCRIT_CN", msg);
+                                twigDataRows[twigIndx].SetColumnError("SELCRIT_CN", msg);
                                 rtnValue = 999;
                             }
                         }
