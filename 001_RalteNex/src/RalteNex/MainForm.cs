@@ -2176,6 +2176,7 @@ namespace RalteNex
                 {
                     status = 9;
                     userPrivilegesOk = false;
+                    dbConnection.Close();
                     string errMessage = "Data cannot be loaded into FSVeg. This could be caused because:\r\n"
                         + "• your user id does not have the appropriate Oracle privileges\r\n"
                         + "• OR you do not have the appropriate privileges in FSVeg.\r\n\r\n"
@@ -2269,6 +2270,7 @@ namespace RalteNex
                     swIWebCredientials = System.IO.File.CreateText(cnnFileName);
                     swIWebCredientials.AutoFlush = true;
                     swIWebCredientials.WriteLine(dbConnection.ConnectionString);
+                    swIWebCredientials.Close();
                 }
             }
 

@@ -21,16 +21,11 @@ namespace RalteNex
         }
 
         /// <summary>
-        /// Releases what the form holds: the database connection, the saved credentials file and
-        /// the trace log listeners. The form is already closing, so it is not closed again.
+        /// Releases what the form holds: the database connection and the trace log listeners. The
+        /// form is already closing, so it is not closed again.
         /// </summary>
         private void MainForm_Closing(object sender, CancelEventArgs e)
         {
-            if (swIWebCredientials != null)
-            {
-                swIWebCredientials.Close();
-                swIWebCredientials = null;
-            }
             if (dbConnection != null && dbConnection.State != ConnectionState.Closed)
             {
                 dbConnection.Close();
