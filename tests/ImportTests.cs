@@ -25,6 +25,14 @@ namespace RalteNex.Tests
         }
 
         [Fact]
+        public void HistoryYearOutsideItsRangeFailsTheImport()
+        {
+            string path = WriteSampleWith("1 1 FIR 1990", "1 1 FIR 1650");
+
+            Assert.Equal(99, new DataFileImport(output).ImportData(path, List(FirstSetting)));
+        }
+
+        [Fact]
         public void WitnessTreeTakesItsPlotNavigation()
         {
             DataFileImport import = new DataFileImport(output);

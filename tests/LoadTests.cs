@@ -1,3 +1,5 @@
+using System.IO;
+using System.Reflection;
 using Oracle.DataAccess.Client;
 using Xunit;
 
@@ -75,6 +77,19 @@ namespace RalteNex.Tests
         }
 
         [Fact]
+        public void SurfaceCoverOfAPlotLoadsAfterAPlotWithout()
+        {
+            string path = WriteSampleWith(
+                "\n[PlotRemarks]", "\n0116053021001_06/15/2021 1 1 1 2 1 46 30 0 113 15 0 100 180 20 3 1 1 4500 EV1 ABGR 8 R1 100 A\n[PlotRemarks]",
+                "\n[DnwdyPlotDesign]", "\n0116053021001_06/15/2021 2 Y\n[DnwdyPlotDesign]",
+                "0116053021001_06/15/2021 1 1 BARE", "0116053021001_06/15/2021 2 1 BARE");
+
+            Assert.Equal(0, LoadManager().LoadData(path, connection, List(FirstSetting)));
+
+            Assert.Equal("1", Value("SELECT count(SELCRIT_CN) FROM JALVELIN_COVER_MEASUREMENTS WHERE REMARKS = 'Bare soil'"));
+        }
+
+        [Fact]
         public void SettingOfAnotherAdminUnitIsRefusedWithTheSessionUnit()
         {
             new OracleCommand("SET fsveg.vpdunit_id = '0199'", connection).ExecuteNonQuery();
@@ -94,6 +109,27 @@ namespace RalteNex.Tests
             Assert.Equal(-999999, LoadManager().LoadData(SamplePath, lost, List(FirstSetting)));
 
             Assert.Contains("Network connection lost", Read(@"C:\Exams\DbLoaderFiles\LoadErrorReport.txt"));
+        }
+
+        [Fact]
+        public void FireFormLoadsNothingForAUserWithoutAnFsvegRole()
+        {
+            File.WriteAllText(@"C:\exams\DbLoaderFiles\DbCnnString.txt", FsvegDatabase.ConnectionString("fsveg_viewer"));
+            DataFile dataFile = new DataFile();
+            dataFile.OpenDataFile(SamplePath);
+            using (FireForm form = new FireForm(output, dataFile, SamplePath))
+            {
+                Call(form, "AddAll");
+                Assert.Equal(9, Call(form, "LoadData"));
+            }
+
+            Assert.Contains("Loading Fire forms into FSVeg Failed.", output.Text);
+            Assert.Equal("0", Value("SELECT count(*) FROM JALVELIN_FIRE_INFO"));
+        }
+
+        private static object Call(object form, string method)
+        {
+            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
         }
 
         [Fact]

@@ -34,11 +34,16 @@ namespace RalteNex.Tests
             get { return Path.Combine(folder, "sample.pdr"); }
         }
 
-        /// <summary>The sample data file with one line replaced.</summary>
-        protected string WriteSampleWith(string oldLine, string newLine)
+        /// <summary>The sample data file with each old text replaced by the new text after it.</summary>
+        protected string WriteSampleWith(params string[] oldAndNewTexts)
         {
             string path = Path.Combine(folder, "changed.pdr");
-            File.WriteAllText(path, File.ReadAllText(SamplePath).Replace(oldLine, newLine));
+            string text = File.ReadAllText(SamplePath);
+            for (int i = 0; i < oldAndNewTexts.Length; i += 2)
+            {
+                text = text.Replace(oldAndNewTexts[i], oldAndNewTexts[i + 1]);
+            }
+            File.WriteAllText(path, text);
             return path;
         }
 
