@@ -1820,12 +1820,12 @@ namespace RalteNex
             StringBuilder settingDetails = new StringBuilder();
             ArrayList settingFields = new ArrayList();
             
-            DataFile fTeam = new DataFile();
+            DataFile dataFile = new DataFile();
             
             if (CheckFileExtension(importDataPath) == (int)AppCommand.cmd_OK)
             {
                 
-                if (fTeam.OpenDataFile(importDataPath) == (int)AppCommand.cmd_OK)
+                if (dataFile.OpenDataFile(importDataPath) == (int)AppCommand.cmd_OK)
                 {
                     settingDetails = new StringBuilder();
                     settingFields = new ArrayList();
@@ -1834,15 +1834,15 @@ namespace RalteNex
                     //
                     //  Call the Fire form if there is fire data
                     //
-                    if (fTeam.arlFireInformation.Count.Equals(0) == false)
+                    if (dataFile.arlFireInformation.Count.Equals(0) == false)
                     {
-                        FireForm myFireForm = new FireForm(tbxOutputWindow, fTeam, importDataPath);
+                        FireForm myFireForm = new FireForm(tbxOutputWindow, dataFile, importDataPath);
                         myFireForm.ShowDialog();
                     }
                     //
                     //  Show the available settings
                     //
-                    int arraySize = fTeam.arlSettingData.Count;
+                    int arraySize = dataFile.arlSettingData.Count;
                     if (arraySize > 0)
                     {
                         //
@@ -1850,7 +1850,7 @@ namespace RalteNex
                         //
                         for (int ndx = 0; ndx < arraySize; ndx++)
                     	{
-                            tmp = fTeam.arlSettingData[ndx].ToString();
+                            tmp = dataFile.arlSettingData[ndx].ToString();
                             tmp = ConvertSsvToCsv(tmp);
                             settingFields = ExtractCsvSubStrings(tmp);
                             settingDetails.Remove(0, settingDetails.Length);
@@ -1862,12 +1862,12 @@ namespace RalteNex
                             settingDetails.Append(settingFields[2].ToString());
                             settingDetails.Append(settingFields[3].ToString());
                             settingDetails.Append(settingFields[4].ToString());
-                            string nameTitle = (string)settingDetails.ToString();
+                            string nameTitle = settingDetails.ToString();
                             settingDetails.Append(" - ");
                             settingDetails.Append(settingFields[11].ToString());
                             // Field 11 is the collection date shown in the Date column and used in
                             // the unique setting key.
-                            string collectDate = (string)settingFields[11].ToString();
+                            string collectDate = settingFields[11].ToString();
 
                             ListViewItem lvi;
                             int j;
@@ -1883,9 +1883,9 @@ namespace RalteNex
                         lvwAvailableItems.TopItem.Selected = true;
                         
 
-                        if (fTeam.arlVersionInformation.Count > 0)
+                        if (dataFile.arlVersionInformation.Count > 0)
                         {
-                            string chkDataStr = (string)fTeam.arlVersionInformation[0].ToString();
+                            string chkDataStr = dataFile.arlVersionInformation[0].ToString();
                             importDataFileCreatedBy = chkDataStr;
                             // The version is the text before the first space of the first version
                             // entry. An entry with no space makes IndexOf return -1, and Substring

@@ -540,7 +540,7 @@ namespace RalteNex
                     // Field 38 holds the exam level that IsValidExamLevel tests.
                     arlSettingExamLevel.Insert(i, alSettingRow[38].ToString());
                     // Settings that were not selected are not loaded.
-                    if (uniqueSettingIdList.IndexOf((string)temp) < 0)
+                    if (uniqueSettingIdList.IndexOf(temp) < 0)
                     {
                         // The caller's list is matched against the unique id, so it must hold ids
                         // in the "short_suffix" form. A setting that is not listed keeps its place
@@ -2705,8 +2705,7 @@ namespace RalteNex
                 // Field 13 goes into the slot after DR_PTYPE and also appears again in the full
                 // field list below. The line needs at least 14 fields; a shorter one throws and
                 // gives 99.
-                string designStuff = (string)alSettingDataRow[13];
-                alPlotsMeas.Add(designStuff);
+                alPlotsMeas.Add(alSettingDataRow[13]);
                 alPlotsMeas.Add("STAND");
                 alPlotsMeas.Add("");
                 alPlotsMeas.Add("");
