@@ -1035,8 +1035,8 @@ namespace RalteNex
             string downs;
             string recordLine;
             string tagRecordLine;
-            string tagDisregard;
-            string disregard;
+            string typeField;
+            string fileLine;
             string lineX;
             string lineY;
             string tagLineX;
@@ -1079,13 +1079,13 @@ namespace RalteNex
                 {
                     // Lines shorter than ten characters are skipped before any parsing, so the
                     // fixed index reads below never see them.
-                    disregard = dataFile.arlDnwdyMeas[i].ToString();
+                    fileLine = dataFile.arlDnwdyMeas[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    lineX = ConvertSsvToCsv(disregard);
+                    lineX = ConvertSsvToCsv(fileLine);
                     tagRecordLine = "";
                     // This first parse keeps any trailing empty field. Only positions 2, 10 and 11
                     // are read from it, to find the photo marker.
@@ -1139,19 +1139,19 @@ namespace RalteNex
                             // or "DOWN", because other markers already set PHOTO. Any piece count
                             // in fields 7 to 9 makes the line BROWNS. With no counts, a "DOWN"
                             // marker also gives BROWNS.
-                            tagDisregard = string.Empty;
+                            typeField = string.Empty;
                             pieceSizeClassCounts[0] = dnwdyRows[7].ToString();
                             pieceSizeClassCounts[1] = dnwdyRows[8].ToString();
                             pieceSizeClassCounts[2] = dnwdyRows[9].ToString();
-                            tagDisregard = dnwdyRows[10].ToString();
+                            typeField = dnwdyRows[10].ToString();
                             if (pieceSizeClassCounts[0].Length <= 0 && pieceSizeClassCounts[1].Length <= 0 && pieceSizeClassCounts[2].Length <= 0)
                             {
-                                if (tagDisregard.Length > 0 && !tagDisregard.Equals("DOWN"))
+                                if (typeField.Length > 0 && !typeField.Equals("DOWN"))
                                 {
                                     recordLine = "PHOTO";
                                     tagRecordLine = recordLine;
                                 }
-                                else if(tagDisregard.Length > 0 && tagDisregard.Equals("DOWN"))
+                                else if(typeField.Length > 0 && typeField.Equals("DOWN"))
                                 {
                                     recordLine = "BROWNS";
                                     tagRecordLine = recordLine;
@@ -1168,16 +1168,16 @@ namespace RalteNex
                             // Under a BROWNS_PIECE design, the combo type at position 2 picks
                             // BROWNS or PIECE. Removing that field shifts the rest down by one, so
                             // the branches below read the same positions as for plain lines.
-                            tagDisregard = dnwdyRows[2].ToString(); // recType
+                            typeField = dnwdyRows[2].ToString(); // recType
                             pieceSizeClassCounts[0] = dnwdyRows[7].ToString();
                             pieceSizeClassCounts[1] = dnwdyRows[8].ToString();
                             pieceSizeClassCounts[2] = dnwdyRows[9].ToString();
-                            if (tagDisregard.Equals("COMBO_BROWNS"))
+                            if (typeField.Equals("COMBO_BROWNS"))
                             {
                                 recordLine = "BROWNS";
                                 dnwdyRows.RemoveAt(2);
                             }
-                            else if (tagDisregard.Equals("COMBO_PIECE"))
+                            else if (typeField.Equals("COMBO_PIECE"))
                             {
                                 recordLine = "PIECE";
                                 dnwdyRows.RemoveAt(2);
@@ -1761,7 +1761,7 @@ namespace RalteNex
             string[] tempArray;
             int i;
             string plotId;
-            string disregard;
+            string fileLine;
             string cursorA;
             ArrayList alPlotHistory;
             char[] trimChar = new char[1];
@@ -1776,13 +1776,13 @@ namespace RalteNex
                 rowNumber = 0;
                 for (i = 0; i < rows; ++i)
                 {
-                    disregard = dataFile.arlPlotHistory[i].ToString();
+                    fileLine = dataFile.arlPlotHistory[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    cursorA = ConvertSsvToCsv(disregard);
+                    cursorA = ConvertSsvToCsv(fileLine);
                     // Only one trailing comma is removed. "A B  " becomes "A,B,," and then "A,B,",
                     // which splits into three fields, the last one empty.
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
@@ -1869,7 +1869,7 @@ namespace RalteNex
             int returnCode;
             int i;
             string plotId;
-            string disregard;
+            string fileLine;
             string cursorA;
             ArrayList alSelectedPlots;
             char[] trimChar = new char[1];
@@ -1885,8 +1885,8 @@ namespace RalteNex
                 rowNumber = 0;
                 for (i = 0; i < rows; ++i)
                 {
-                    disregard = arrayList[i].ToString();
-                    cursorA = ConvertSsvToCsv(disregard);
+                    fileLine = arrayList[i].ToString();
+                    cursorA = ConvertSsvToCsv(fileLine);
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
                     {
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
@@ -1982,7 +1982,7 @@ namespace RalteNex
             int returnCode;
             int i;
             string plotId;
-            string disregard;
+            string fileLine;
             string cursorA;
             ArrayList alPlotsMeas;
             char[] trimChar = new char[1];
@@ -1997,13 +1997,13 @@ namespace RalteNex
                 rowNumber = 0;
                 for (i = 0; i < rows; ++i)
                 {
-                    disregard = dataFile.arlPlotMeas[i].ToString();
+                    fileLine = dataFile.arlPlotMeas[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    cursorA = ConvertSsvToCsv(disregard);
+                    cursorA = ConvertSsvToCsv(fileLine);
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
                     {
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
@@ -2076,7 +2076,7 @@ namespace RalteNex
         /// </summary>
         private int PlotRemarks(string uniqueSettingId)
         {
-            string disregard;
+            string fileLine;
             ArrayList alPlotRemarksRow;
             string temp;
             int returnCode;
@@ -2095,13 +2095,13 @@ namespace RalteNex
                 plotRemRows = dataFile.arlPlotRemarks.Count;
                 for (i = 0; i < plotRemRows; ++i)
                 {
-                    disregard = dataFile.arlPlotRemarks[i].ToString();
+                    fileLine = dataFile.arlPlotRemarks[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    cursorA = ConvertSsvToCsv(disregard);
+                    cursorA = ConvertSsvToCsv(fileLine);
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
                     {
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
@@ -2153,7 +2153,7 @@ namespace RalteNex
             ArrayList alSelCritRow;
             int returnCode;
             string[] stringArray;
-            string disregard;
+            string fileLine;
             string examsSettingDesign;
             string designType;
             string designFuels;
@@ -2198,12 +2198,12 @@ namespace RalteNex
                 {
                     return 0;
                 }
-                disregard = ConvertSsvToCsv(examsSettingDesign);
-                if (disregard.Substring(disregard.Length - 1, 1).Equals(","))
+                fileLine = ConvertSsvToCsv(examsSettingDesign);
+                if (fileLine.Substring(fileLine.Length - 1, 1).Equals(","))
                 {
-                    disregard = disregard.Remove(disregard.Length - 1, 1);
+                    fileLine = fileLine.Remove(fileLine.Length - 1, 1);
                 }
-                alSettingDesignRow = ExtractCsvSubStrings(disregard);
+                alSettingDesignRow = ExtractCsvSubStrings(fileLine);
                 // TREE, SURCOV and VEGCOV lines need at least one token after the prefix. FUEL
                 // lines need at least two: the fuel type and one more. Lines matching neither are
                 // ignored and give 0.
@@ -2213,7 +2213,7 @@ namespace RalteNex
                             || alSettingDesignRow[0].ToString().Equals("VEGCOV"))
                     || alSettingDesignRow.Count > 2 && alSettingDesignRow[0].ToString().Equals("FUEL"))
                 {
-                    swImportLogFile.WriteLine(disregard);
+                    swImportLogFile.WriteLine(fileLine);
                     designType = null;
                     designFuels = null;
 
@@ -2297,32 +2297,32 @@ namespace RalteNex
                     var designCount = 0;
                     var rowNumber = 0;
                     var remarksIndex = 1;
-                    int plcr = -1;
+                    int tokenIndex = -1;
                     int rows2 = alSettingDesignRow.Count;
-                    // plcr always points at the token last consumed; each pass first steps to the
+                    // tokenIndex always points at the token last consumed; each pass first steps to the
                     // next token.
                     while (true)
                     {
-                        plcr = plcr + 1;
-                        if (plcr >= rows2) break;
+                        tokenIndex = tokenIndex + 1;
+                        if (tokenIndex >= rows2) break;
 
-                        if (!alSettingDesignRow[plcr].ToString().Equals("BAF")
-                            && !alSettingDesignRow[plcr].ToString().Equals("FRQ")
-                            && !alSettingDesignRow[plcr].ToString().Equals("TRN")
-                            && !alSettingDesignRow[plcr].ToString().Equals("TPT"))
+                        if (!alSettingDesignRow[tokenIndex].ToString().Equals("BAF")
+                            && !alSettingDesignRow[tokenIndex].ToString().Equals("FRQ")
+                            && !alSettingDesignRow[tokenIndex].ToString().Equals("TRN")
+                            && !alSettingDesignRow[tokenIndex].ToString().Equals("TPT"))
                         {
                             // Any token containing a dash counts as a criteria keyword, whatever
                             // else it holds.
-                            bool isCriteriaKeyword = alSettingDesignRow[plcr].ToString().Equals("OR")
-                                || alSettingDesignRow[plcr].ToString().Equals("AND")
-                                || alSettingDesignRow[plcr].ToString().Equals("ALL")
-                                || alSettingDesignRow[plcr].ToString().Equals("LIVE")
-                                || alSettingDesignRow[plcr].ToString().Equals("DOWN")
-                                || alSettingDesignRow[plcr].ToString().Contains("-")
-                                || alSettingDesignRow[plcr].ToString().Equals("DOWNDT")
-                                || alSettingDesignRow[plcr].ToString().Equals("DOWNLT")
-                                || alSettingDesignRow[plcr].ToString().Equals("DEAD")
-                                || alSettingDesignRow[plcr].ToString().Equals("STUMPS");
+                            bool isCriteriaKeyword = alSettingDesignRow[tokenIndex].ToString().Equals("OR")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("AND")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("ALL")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("LIVE")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("DOWN")
+                                || alSettingDesignRow[tokenIndex].ToString().Contains("-")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("DOWNDT")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("DOWNLT")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("DEAD")
+                                || alSettingDesignRow[tokenIndex].ToString().Equals("STUMPS");
                             // Outside the slot right after a design group, tokens that are not
                             // criteria keywords are skipped one at a time. This includes tokens
                             // before the first criterion and tokens between criteria.
@@ -2335,19 +2335,19 @@ namespace RalteNex
                             // AND is read from the token after it.
                             if (flag != 0)
                             {
-                                plcr = plcr + 1;
+                                tokenIndex = tokenIndex + 1;
                             }
                             // SelcritSequenceNumber takes a new value at each OR and once after
                             // each design group. Criteria joined by AND keep the current value. It
                             // is reset only per setting in ImportThisSetting, so it keeps counting
                             // across all design types of that setting.
-                            if (alSettingDesignRow[plcr].ToString().Equals("OR") || flag != 0)
+                            if (alSettingDesignRow[tokenIndex].ToString().Equals("OR") || flag != 0)
                             {
                                 SelcritSequenceNumber = SelcritSequenceNumber + 1;
                             }
                             flag = 0;
                             // OR and AND only move the sequence number; they write no row.
-                            if (alSettingDesignRow[plcr].ToString().Equals("OR") || alSettingDesignRow[plcr].ToString().Equals("AND"))
+                            if (alSettingDesignRow[tokenIndex].ToString().Equals("OR") || alSettingDesignRow[tokenIndex].ToString().Equals("AND"))
                             {
                                 continue;
                             }
@@ -2355,13 +2355,13 @@ namespace RalteNex
                             // minimum, maximum and type. A criterion that runs past the last token
                             // throws, and the outer handler returns 99.
                             criteriaCount = criteriaCount + 1;
-                            selCritVariable = alSettingDesignRow[plcr].ToString();
-                            plcr = plcr + 1;
-                            selCritMinValue = alSettingDesignRow[plcr].ToString();
-                            plcr = plcr + 1;
-                            selCritMaxValue = alSettingDesignRow[plcr].ToString();
-                            plcr = plcr + 1;
-                            selCritType = alSettingDesignRow[plcr].ToString();
+                            selCritVariable = alSettingDesignRow[tokenIndex].ToString();
+                            tokenIndex = tokenIndex + 1;
+                            selCritMinValue = alSettingDesignRow[tokenIndex].ToString();
+                            tokenIndex = tokenIndex + 1;
+                            selCritMaxValue = alSettingDesignRow[tokenIndex].ToString();
+                            tokenIndex = tokenIndex + 1;
+                            selCritType = alSettingDesignRow[tokenIndex].ToString();
                             alSelCritRow.Clear();
                             alSelCritRow.Add("");                            // DR_RID. Auto-Number. Key value.
                             // rowNumber advances only after the row is built, so DR_ROW gives the
@@ -2469,13 +2469,13 @@ namespace RalteNex
                         flag = 1;
                         designCount = designCount + 1;
                         criteriaCount = 0;
-                        designVariable = alSettingDesignRow[plcr].ToString();
-                        plcr = plcr + 1;
-                        designMinValue = alSettingDesignRow[plcr].ToString();
-                        plcr = plcr + 1;
-                        designMaxValue = alSettingDesignRow[plcr].ToString();
-                        plcr = plcr + 1;
-                        subpopType = alSettingDesignRow[plcr].ToString();
+                        designVariable = alSettingDesignRow[tokenIndex].ToString();
+                        tokenIndex = tokenIndex + 1;
+                        designMinValue = alSettingDesignRow[tokenIndex].ToString();
+                        tokenIndex = tokenIndex + 1;
+                        designMaxValue = alSettingDesignRow[tokenIndex].ToString();
+                        tokenIndex = tokenIndex + 1;
+                        subpopType = alSettingDesignRow[tokenIndex].ToString();
                         alSelCritRow.Clear();
                         alSelCritRow.Add("");                            // DR_RID. Auto-Number. Key value.
                         alSelCritRow.Add(rowNumber.ToString("00000"));   // DR_ROW. No Blanks.
@@ -2749,7 +2749,7 @@ namespace RalteNex
         /// </summary>
         private int SettingRemarks(string uniqueSettingId)
         {
-            string disregard;
+            string fileLine;
             ArrayList alSettingRemarksRow;
             string temp;
             int returnCode;
@@ -2764,13 +2764,13 @@ namespace RalteNex
                 settRemRows = dataFile.arlSettingRemarks.Count;
                 for (i = 0; i < settRemRows; ++i)
                 {
-                    disregard = dataFile.arlSettingRemarks[i].ToString();
+                    fileLine = dataFile.arlSettingRemarks[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    cursorA = ConvertSsvToCsv(disregard);
+                    cursorA = ConvertSsvToCsv(fileLine);
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
                     {
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
@@ -2821,7 +2821,7 @@ namespace RalteNex
             int returnCode;
             int i;
             string plotId;
-            string disregard;
+            string fileLine;
             string cursorA;
             ArrayList alCoverMeas;
             char[] trimChar = new char[1];
@@ -2836,13 +2836,13 @@ namespace RalteNex
                 rowNumber = 0;
                 for (i = 0; i < rows; ++i)
                 {
-                    disregard = dataFile.arlSfcMeas[i].ToString();
+                    fileLine = dataFile.arlSfcMeas[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    cursorA = ConvertSsvToCsv(disregard);
+                    cursorA = ConvertSsvToCsv(fileLine);
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
                     {
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
@@ -2929,7 +2929,7 @@ namespace RalteNex
             int returnCode;
             int i;
             string plotId;
-            string disregard;
+            string fileLine;
             string cursorA;
             ArrayList alSpeciesOfInterest;
             plotId = string.Empty;
@@ -2942,13 +2942,13 @@ namespace RalteNex
                 rowNumber = 0;
                 for (i = 0; i < rows; ++i)
                 {
-                    disregard = dataFile.arlSpeciesMgtInterest[i].ToString();
+                    fileLine = dataFile.arlSpeciesMgtInterest[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    cursorA = ConvertSsvToCsv(disregard);
+                    cursorA = ConvertSsvToCsv(fileLine);
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
                     {
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
@@ -3026,7 +3026,7 @@ namespace RalteNex
             int returnCode;
             int i;
             string plotId;
-            string disregard;
+            string fileLine;
             string cursorA;
             ArrayList alStandDamage;
             plotId = string.Empty;
@@ -3042,13 +3042,13 @@ namespace RalteNex
                 rowNumber = 0;
                 for (i = 0; i < rows; ++i)
                 {
-                    disregard = dataFile.arlSettingDamage[i].ToString();
+                    fileLine = dataFile.arlSettingDamage[i].ToString();
                     // Skip blank lines easily, if any...
-                    if (disregard.Length < 10)
+                    if (fileLine.Length < 10)
                     {
                         continue;
                     }
-                    cursorA = ConvertSsvToCsv(disregard);
+                    cursorA = ConvertSsvToCsv(fileLine);
                     if (cursorA.Substring(cursorA.Length - 1, 1).Equals(","))
                     {
                         cursorA = cursorA.Remove(cursorA.Length - 1, 1);
