@@ -543,10 +543,10 @@ namespace RalteNex
                 {
                     for (selcrit = 0; selcrit < selcritSubPopArray.Count; selcrit++)
                     {
-                        var SPD = (SelcritSubPop)selcritSubPopArray[selcrit];
+                        var subPop = (SelcritSubPop)selcritSubPopArray[selcrit];
                         // The first subpopulation starting exactly at 3.0 with any larger max is
                         // taken as the 1000-hr range.
-                        if (SPD.DiamSubPopMin == 3.0 && SPD.DiamSubPopMax > 3.0)
+                        if (subPop.DiamSubPopMin == 3.0 && subPop.DiamSubPopMax > 3.0)
                         {
                             break;
                         }
@@ -557,17 +557,17 @@ namespace RalteNex
                         var twigIndx = 0;
                         for (twigIndx = 0; twigIndx < twigDataRows.Length; twigIndx++)
                         {
-                            var dbh = 0.0;
+                            var diameter = 0.0;
                             // An unparsable diameter becomes 0, which is below the 3.0 minimum, so
                             // the row is reported as unmatched.
-                            double.TryParse(twigDataRows[twigIndx]["DIAMETER"].ToString(), out dbh);
-                            if (dbh >= selcritSubPop.DiamSubPopMin && dbh <= selcritSubPop.DiamSubPopMax)
+                            double.TryParse(twigDataRows[twigIndx]["DIAMETER"].ToString(), out diameter);
+                            if (diameter >= selcritSubPop.DiamSubPopMin && diameter <= selcritSubPop.DiamSubPopMax)
                             {
                                 twigDataRows[twigIndx]["SELCRIT_CN"] = selcritSubPop.SelcritCn;
                             }
                             else
                             {
-                                var msg = "1000Hr Fuels: Cannot match " + " Dia = " + dbh.ToString("F1")
+                                var msg = "1000Hr Fuels: Cannot match " + " Dia = " + diameter.ToString("F1")
                                         + " to a Selection Criteria.";
                                 twigDataRows[twigIndx].SetColumnError("SELCRIT_CN", msg);
                                 rtnValue = 999;
