@@ -33,6 +33,16 @@ namespace RalteNex.Tests
         }
 
         [Fact]
+        public void BrownsPhotoLineWithoutCountsOrMarkerIsABrownsLine()
+        {
+            string path = WriteSampleWith("FUEL BROWNS TRN", "FUEL BROWNS_PHOTO TRN", "0.5 0.5 10 5 2 DOWN 3", "0.5 0.5     3");
+            DataFileImport import = new DataFileImport(output);
+            import.ImportData(path, List(SecondSetting));
+
+            Assert.NotEmpty(import.importDb.dtblDnwdyMeas.Select("DR_STYPE = 'BROWNS'"));
+        }
+
+        [Fact]
         public void WitnessTreeTakesItsPlotNavigation()
         {
             DataFileImport import = new DataFileImport(output);

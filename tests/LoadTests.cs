@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Reflection;
 using Oracle.DataAccess.Client;
@@ -77,6 +78,16 @@ namespace RalteNex.Tests
         }
 
         [Fact]
+        public void TreeMatchingNoCriterionIsNamedInTheLoadReport()
+        {
+            string path = WriteSampleWith("AND ALL DBH 0.1 999.9", "AND ALL DBH 0.1 20.0");
+
+            Assert.Equal(999, LoadManager().LoadData(path, connection, List(FirstSetting)));
+
+            Assert.Contains("Cannot match a Selection Criteria to this record.", Read(@"C:\Exams\DbLoaderFiles\LoadErrorReport.txt"));
+        }
+
+        [Fact]
         public void SurfaceCoverOfAPlotLoadsAfterAPlotWithout()
         {
             string path = WriteSampleWith(
@@ -125,6 +136,31 @@ namespace RalteNex.Tests
 
             Assert.Contains("Loading Fire forms into FSVeg Failed.", output.Text);
             Assert.Equal("0", Value("SELECT count(*) FROM JALVELIN_FIRE_INFO"));
+        }
+
+        [Fact]
+        public void FireFormSignsInSavesTheConnectionEncryptedAndLoadsWithIt()
+        {
+            Environment.SetEnvironmentVariable("NRMCLIENT_USERNAME", "fsveg_loader");
+            Environment.SetEnvironmentVariable("NRMCLIENT_PASSWORD", "fsveg");
+            Environment.SetEnvironmentVariable("NRMCLIENT_TNSNAME", FsvegDatabase.Tns);
+            DataFile dataFile = new DataFile();
+            dataFile.OpenDataFile(SamplePath);
+            using (FireForm form = new FireForm(output, dataFile, SamplePath))
+            {
+                Call(form, "AddAll");
+                Assert.Equal(0, Call(form, "LoadData"));
+            }
+            Assert.DoesNotContain("Password=fsveg", Read(@"C:\exams\DbLoaderFiles\DbCnnString.txt"));
+            Environment.SetEnvironmentVariable("NRMCLIENT_PASSWORD", null);
+
+            using (Dialogs skip = new Dialogs("OK", "Skip"))
+            using (FireForm form = new FireForm(output, dataFile, SamplePath))
+            {
+                Call(form, "AddAll");
+                Assert.Equal(0, Call(form, "LoadData"));
+            }
+            Assert.Equal("1", Value("SELECT count(*) FROM JALVELIN_FIRE_INFO"));
         }
 
         private static object Call(object form, string method)

@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Security.Cryptography;
+using System.Text;
 
 
 using System.Windows.Forms;
@@ -102,6 +104,26 @@ namespace RalteNex
 				Trace.WriteLine(THIS_METHOD + ":" + ex.Message, ToString());
 			}
 			return Result;
+		}
+
+		// The connection string saved after a sign-in is kept encrypted for the Windows user
+		// (DPAPI), so its password is not on disk as plain text.
+		public static string ProtectConnectionString(string connectionString)
+		{
+			return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(connectionString), null, DataProtectionScope.CurrentUser));
+		}
+
+		// A saved line that was not encrypted for this user, such as one written by hand, is
+		// given back as it is.
+		public static string UnprotectConnectionString(string savedLine)
+		{
+			try {
+				return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(savedLine), null, DataProtectionScope.CurrentUser));
+			} catch (FormatException) {
+				return savedLine;
+			} catch (CryptographicException) {
+				return savedLine;
+			}
 		}
 		#endregion
 

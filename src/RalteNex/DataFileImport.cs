@@ -1137,8 +1137,8 @@ namespace RalteNex
                         {
                             // This branch is reached only when the marker at position 10 is empty
                             // or "DOWN", because other markers already set PHOTO. Any piece count
-                            // in fields 7 to 9 makes the line BROWNS. With no counts, a "DOWN"
-                            // marker also gives BROWNS.
+                            // in fields 7 to 9 makes the line BROWNS. With no counts, an empty
+                            // or "DOWN" marker also gives BROWNS.
                             typeField = string.Empty;
                             pieceSizeClassCounts[0] = dnwdyRows[7].ToString();
                             pieceSizeClassCounts[1] = dnwdyRows[8].ToString();
@@ -1151,7 +1151,7 @@ namespace RalteNex
                                     recordLine = "PHOTO";
                                     tagRecordLine = recordLine;
                                 }
-                                else if(typeField.Length > 0 && typeField.Equals("DOWN"))
+                                else
                                 {
                                     recordLine = "BROWNS";
                                     tagRecordLine = recordLine;

@@ -3873,8 +3873,8 @@ namespace RalteNex
 
           treeSelcritByTreeSPCmd.ExecuteNonQuery();
 
-          // Set an ERR_REPORT row for PDR where our spatial linking criteria matched more than once...
-          if (treeSelcritByTreeSPCmd.Parameters["parent_set_cn"].Value.ToString().Length == 0)
+          // Set an ERR_REPORT row for PDR where our spatial linking criteria matched none or more than once...
+          if (treeSelcritByTreeSPCmd.Parameters["scrno"].Value.ToString() == "null")
           {
             if ((treeSelcritByTreeSPCmd.Parameters["msg_too_many_rows_1"].Value.ToString().Length > 0) ||
                 (treeSelcritByTreeSPCmd.Parameters["msg_too_many_rows_2"].Value.ToString().Length > 0) ||
@@ -3901,7 +3901,7 @@ namespace RalteNex
 
             outputValue = treeSelcritByTreeSPCmd.Parameters["scrno"].Value.ToString();
             // ODP.NET output values read as the text "null" when the procedure returns NULL. A
-            // null criteria CN stops the loop with 999, so the remaining trees are not processed.
+            // null criteria CN that the check above let through stops the loop with 999.
             if (outputValue == "null")
             {
               returnCode = returnCode | 999;

@@ -613,7 +613,7 @@ namespace RalteNex
 				{
 					if (reader.Peek() >= 0)
 					{
-						lastDbConnectionCredentials = reader.ReadLine();
+						lastDbConnectionCredentials = ApplicationUtility.UnprotectConnectionString(reader.ReadLine());
 						if (lastDbConnectionCredentials.StartsWith(@"Data Source=") &&
 							lastDbConnectionCredentials.IndexOf(@"User Id=") > 0 &&
 							lastDbConnectionCredentials.IndexOf(@"Password=") > 0)
@@ -669,7 +669,7 @@ namespace RalteNex
 						File.Delete(dbConnectionFilePath);
 					}
 					swIWebCredientials = File.CreateText(dbConnectionFilePath);
-					swIWebCredientials.WriteLine(dbConnection.ConnectionString);
+					swIWebCredientials.WriteLine(ApplicationUtility.ProtectConnectionString(dbConnection.ConnectionString));
 					swIWebCredientials.AutoFlush = true;
 					swIWebCredientials.Close();
 				}

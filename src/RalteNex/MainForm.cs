@@ -2231,7 +2231,7 @@ namespace RalteNex
                 StreamReader reader = new StreamReader(cnnFileName);
                 try
                 {
-                    cnnString = reader.ReadLine() ?? string.Empty;
+                    cnnString = ApplicationUtility.UnprotectConnectionString(reader.ReadLine() ?? string.Empty);
                 }
                 finally
                 {
@@ -2269,7 +2269,7 @@ namespace RalteNex
                     dbConnection.ConnectionString = dbConnectionString;
                     swIWebCredientials = System.IO.File.CreateText(cnnFileName);
                     swIWebCredientials.AutoFlush = true;
-                    swIWebCredientials.WriteLine(dbConnection.ConnectionString);
+                    swIWebCredientials.WriteLine(ApplicationUtility.ProtectConnectionString(dbConnection.ConnectionString));
                     swIWebCredientials.Close();
                 }
             }

@@ -1203,7 +1203,7 @@ namespace RalteNex
                             strPtype = "PHOTO";
                             DnwdyRecord = strPtype;
                         }
-                        else if (verifyPiece.Length > 0 && verifyPiece.Equals("DOWN"))
+                        else
                         {
                             strPtype = "BROWNS";
                             DnwdyRecord = strPtype;
